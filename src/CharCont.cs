@@ -128,8 +128,7 @@ public class CharCont : MonoBehaviour
         {
             playerB.GetComponent<Rigidbody2D>().AddForce(Vector2.up * 0.50f);
             throwbut = true;
-            // Adds to the jump counter, not the throw counter.
-            jumpCount++;
+            throwCount++;
 
         }
         else

@@ -2,10 +2,7 @@ using UnityEngine;
 
 public class coll_brideground : MonoBehaviour {
 
-    /// <summary>
-    /// Lowercase "on", so Unity never calls this as a trigger message.
-    /// </summary>
-    void onTriggerEnter2D( Collider2D colb)
+    void OnTriggerEnter2D( Collider2D colb)
     {
         if (colb.gameObject.name =="floor" )
         {
