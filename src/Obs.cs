@@ -23,6 +23,7 @@ public class Obs : MonoBehaviour
 
     void OnTriggerEnter2D()
     {
+        if (player == null) return;
         // Destroy is deferred to the end of the frame, so player's position is still readable when
         // particles spawn below.
         Destroy(player);
