@@ -36,14 +36,14 @@ public class CharCont : MonoBehaviour
         {
             // Keyboard jumps skip the button cooldown entirely.
             playerA.GetComponent<Rigidbody2D>().AddForce(Vector2.up * 400);
-            jumpin.GetComponent<AudioSource>().Play();
+            jumpin.Play();
             
         }
 
         if (Input.GetKey(KeyCode.A))
         {
             playerB.GetComponent<Rigidbody2D>().AddForce(Vector2.up * 0.20f );
-            jumpin.GetComponent<AudioSource>().Play();
+            jumpin.Play();
             
         }
 
@@ -107,7 +107,7 @@ public class CharCont : MonoBehaviour
             playerA.GetComponent<Rigidbody2D>().AddForce(Vector2.up * 400);
             jump = true;
             jumpCount++;
-            jumpin.GetComponent<AudioSource>().Play();
+            jumpin.Play();
 
         }
         else

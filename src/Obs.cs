@@ -29,7 +29,7 @@ public class Obs : MonoBehaviour
         Destroy(player);
         playerb.SetActive(false);
         Debug.Log("Trigger");
-        b.GetComponent<AudioSource>().Play();
+        b.Play();
         Instantiate(parti, new Vector3(player.transform.position.x , player.transform.position.y , 0), Quaternion.identity);
         Instantiate(parti, new Vector3(playerb.transform.position.x, playerb.transform.position.y, 0), Quaternion.identity);
         // Any trigger contact ends the round: both characters go, sound plays, and the retry/home
