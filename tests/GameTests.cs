@@ -3,7 +3,7 @@ using Xunit;
 using static Program;
 using static UnityEngine.GameObject;
 
-public class JobTests
+public class GameTests
 {
     static float Rise(string name) => Find(name).GetComponent<Rigidbody2D>().velocity.y;
 
